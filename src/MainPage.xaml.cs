@@ -15,7 +15,7 @@ namespace SilverlightApplication1
             SetUpPrimaryYAxis();
             SetUpXAxis();
 
-            // Each point is built as (Y, X): 10000 is the frequency and 0 is the cycle count.
+            // Each point is built as (X, Y): 10000 is the cycle count and 0 is the frequency.
             DataSeries dataSeries1 = new DataSeries();
             dataSeries1.Add(new DataPoint(10000, 0));
             dataSeries1.Add(new DataPoint(20000, 10));
