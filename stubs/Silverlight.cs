@@ -102,7 +102,7 @@ namespace System.Windows.Threading
     public class Dispatcher
     {
         internal readonly Queue<Action> Queued = new Queue<Action>();
-        public void BeginInvoke(Action a) { Queued.Enqueue(a); }
+        public void BeginInvoke(Action action) { Queued.Enqueue(action); }
     }
 }
 
