@@ -56,8 +56,7 @@ namespace SilverlightApplication1
 
         private void SetUpPrimaryYAxis()
         {
-            // The primary axis is fixed at 0 to 180 in steps of 20, so the 10 major marks line up
-            // with the secondary axis below.
+            // The primary axis is fixed at 0 to 180 in steps of 20, which gives 10 major marks.
             RadChart1.DefaultView.ChartArea.AxisY.AutoRange = false;
             RadChart1.DefaultView.ChartArea.AxisY.MinValue = 0;
             RadChart1.DefaultView.ChartArea.AxisY.MaxValue = 180;
